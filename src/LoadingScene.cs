@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Splash screen: shows the logo, restores the purchase flag, then opens Home after five seconds.
+/// </summary>
+public class LoadingScene : MonoBehaviour {
+	private SceneManager sceneManager;
+	
+	private float loadingTimer;
+	
+	private Rect garrotecLogoRect;
+
+	[SerializeField]
+	private Texture garrotecLogo;
+
+	void Awake(){
+		sceneManager = GetComponent<SceneManager>();
+		// The logo is fitted to 3/4 of the screen, using the smaller scale so it fits both ways.
+		float scagajoLogo1 = (float)Screen.width/(float)garrotecLogo.width*3.0f/4.0f;
+		float scagajoLogo2 = (float)Screen.height/(float)garrotecLogo.height*3.0f/4.0f;
+
+		if(scagajoLogo1 > scagajoLogo2){
+			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scagajoLogo2/2f),Screen.height/2-(garrotecLogo.height*scagajoLogo2/2f),garrotecLogo.width*scagajoLogo2,garrotecLogo.height*scagajoLogo2);
+		}else{
+			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scagajoLogo1/2f),Screen.height/2-(garrotecLogo.height*scagajoLogo1/2f),garrotecLogo.width*scagajoLogo1,garrotecLogo.height*scagajoLogo1);
+		}
+
+		mp.MpUtils.EnablePaymentBroadcast(
+			"mp.demo.permissions.PAYMENT_BROADCAST");
+		restore();
+	}
+	
+	void Update(){
+		loadingTimer += Time.deltaTime;
+		if(loadingTimer >= 5f){
+			loadingTimer = 0;
+			sceneManager.loadScreen("Home");
+		}
+	}
+	
+	void OnGUI(){
+		GUI.depth = 2;
+		GUI.DrawTexture(garrotecLogoRect,garrotecLogo);
+	}
+
+	private void restore(){
+		// The flag is overwritten on every launch from the payment status, so a restored purchase
+		// unlocks content again.
+		mp.MessageStatus m = mp.MpUtils.GetNonConsumablePaymentStatus(Upgrade.serviceId,Upgrade.inAppSecret,Upgrade.productName);
+		if(m == mp.MessageStatus.Billed){
+			PlayerPrefs.SetInt("PP_KEY_FULL",1);
+		}else{
+			PlayerPrefs.SetInt("PP_KEY_FULL",0);
+		}
+	}
+}
