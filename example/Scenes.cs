@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Builds each scene from the game's classes, as Unity would from its scene files; serialized fields
+/// are set by name, as the inspector does. Art and sound are blank placeholders with a name.
+/// </summary>
+public static class Scenes {
+	public static void Register(){
+		Engine.scenes["Loading"] = () => Add<LoadingScene>(Game(null).gameObject, "garrotecLogo", new Texture2D(512, 256) { name = "logo" });
+		Engine.scenes["Home"] = Home;
+		Engine.scenes["Soal"] = Soal;
+	}
+
+	static void Home(){
+		Add<BackClose>(Game(null).gameObject);
+		string[] menu = { "Galeri", "Soal", "Memory", "Laporan" };
+		for(int i = 0; i < menu.Length; i++){
+			Add<Navigation>(Button(menu[i], -6 + 4 * i, 2), "nextScene", menu[i]);
+		}
+	}
+
+	static void Soal(){
+		Game("Home");
+		var soal = Obj("Soal").AddComponent<GenerateSoal>();
+		var pilihan = new KlikJawab[3];
+		for(int i = 0; i < pilihan.Length; i++){
+			var o = Button("Pilihan" + i, -5 + 5 * i, -1);
+			pilihan[i] = Add<KlikJawab>(o, "soal", soal, "anim", o.AddComponent<Animator>(), "id", i);
+		}
+		Set(soal, "gambar", Assets<Sprite>("gambar", 10), "suaraGambar", Assets<AudioClip>("gambar", 10), "sour", soal.gameObject.AddComponent<AudioSource>(),
+			"benarClip", new AudioClip { name = "benar" }, "salahClip", new AudioClip { name = "salah" }, "pilihan", pilihan);
+	}
+
+	/// <summary>
+	/// The object "Game" with the fading SceneManager, and BackNavig to the given scene.
+	/// </summary>
+	static SceneManager Game(string back){
+		var go = Obj("Game");
+		var sm = Add<SceneManager>(go, "transitionBG", new Texture2D(1, 1) { name = "fade" });
+		if(back != null) Add<BackNavig>(go, "toScene", back, "scManager", sm);
+		return sm;
+	}
+
+	static GameObject Obj(string name, float x = 0, float y = 0, float scale = 1, GameObject parent = null){
+		var go = new GameObject(name);
+		if(parent != null) go.transform.SetParent(parent.transform, false);
+		go.transform.localPosition = new Vector3(x, y);
+		go.transform.localScale = new Vector3(scale, scale, 1);
+		return go;
+	}
+
+	/// <summary>
+	/// A tappable sprite three units wide, its sprite named after it.
+	/// </summary>
+	static GameObject Button(string name, float x, float y){
+		var go = Obj(name, x, y, 3);
+		Add<SpriteRenderer>(go, "sprite", new Sprite { name = name.ToLowerInvariant() });
+		Add<BoxCollider2D>(go, "size", new Vector2(3, 3));
+		return go;
+	}
+
+	static T[] Assets<T>(string name, int count) where T : UnityEngine.Object, new() => Enumerable.Range(1, count).Select(i => new T { name = name + i.ToString("00") }).ToArray();
+
+	static T Add<T>(GameObject go, params object[] fields) where T : Component, new() => Set(go.AddComponent<T>(), fields);
+
+	/// <summary>
+	/// Sets fields by name and value, private ones too.
+	/// </summary>
+	static T Set<T>(T c, params object[] fields){
+		for(int i = 0; i < fields.Length; i += 2){
+			var f = c.GetType().GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			f.SetValue(c, f.FieldType.IsEnum ? Enum.ToObject(f.FieldType, fields[i + 1]) : fields[i + 1]);
+		}
+		return c;
+	}
+}
