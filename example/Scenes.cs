@@ -11,7 +11,9 @@ public static class Scenes {
 	public static void Register(){
 		Engine.scenes["Loading"] = () => Add<LoadingScene>(Game(null).gameObject, "garrotecLogo", new Texture2D(512, 256) { name = "logo" });
 		Engine.scenes["Home"] = Home;
+		Engine.scenes["Galeri"] = Galeri;
 		Engine.scenes["Soal"] = Soal;
+		Engine.scenes["Memory"] = Memory;
 	}
 
 	static void Home(){
@@ -20,6 +22,20 @@ public static class Scenes {
 		for(int i = 0; i < menu.Length; i++){
 			Add<Navigation>(Button(menu[i], -6 + 4 * i, 2), "nextScene", menu[i]);
 		}
+	}
+
+	/// <summary>
+	/// Three slots, a screen apart: the previous picture, the one shown and the next.
+	/// </summary>
+	static void Galeri(){
+		Game("Home");
+		var slots = new GameObject[3];
+		for(int i = 0; i < slots.Length; i++){
+			slots[i] = Obj("Slot" + i, 12 * (i - 1), 0, 6);
+			slots[i].AddComponent<SpriteRenderer>();
+		}
+		Add<SliderManager>(Obj("Slider"), "objectGambar", slots, "gambar", Assets<Sprite>("gambar", 20),
+			"nextTexture", new Texture2D(64, 64) { name = "next" }, "prevTexture", new Texture2D(64, 64) { name = "prev" });
 	}
 
 	static void Soal(){
@@ -32,6 +48,30 @@ public static class Scenes {
 		}
 		Set(soal, "gambar", Assets<Sprite>("gambar", 10), "suaraGambar", Assets<AudioClip>("gambar", 10), "sour", soal.gameObject.AddComponent<AudioSource>(),
 			"benarClip", new AudioClip { name = "benar" }, "salahClip", new AudioClip { name = "salah" }, "pilihan", pilihan);
+	}
+
+	static void Memory(){
+		var sm = Game("Home");
+		var popup = Obj("Popup", 0, 0, 4);
+		var anim = popup.AddComponent<Animator>();
+		anim.events["PopupRupi"] = new[] { "playSuara", "PlayPartikel", "endScene" };
+		Add<AnimHandleerGame3>(popup, "manager", sm, "clip", new AudioClip { name = "tepuk" }, "sour", popup.AddComponent<AudioSource>(),
+			"particle", new[] { Obj("Partikel", 0, 0, 1, popup).AddComponent<ParticleSystem>() });
+		var level = Obj("Level");
+		var faces = Assets<Sprite>("kartu", 24);
+		var holder = level.AddComponent<SpriteHolder>();
+		for(int i = 0; i < faces.Length; i++){
+			Set(holder, "texture" + (i + 1).ToString("00"), faces[i]);
+		}
+		Add<Level>(level, "animhandling", anim, "sour", level.AddComponent<AudioSource>(), "salahClip", new AudioClip { name = "salah" }, "benarClip", new AudioClip { name = "benar" });
+		for(int i = 0; i < 12; i++){
+			var card = Obj("Kartu" + (i + 1), -4.5f + 3 * (i % 4), 3 - 3 * (i / 4), 2.5f);
+			card.tag = "Picture";
+			card.AddComponent<BoxCollider>();
+			card.AddComponent<Animator>();
+			card.AddComponent<PictureAction>();
+			Obj("Front", 0, 0, 1, card).AddComponent<SpriteRenderer>();
+		}
 	}
 
 	/// <summary>

@@ -44,6 +44,49 @@ public class JobTests : Play {
 		Assert.Equal(1, Today("-game2-benar"));
 	}
 
+	[Fact]
+	public void MemoryRemovesAPairCountsAMissIgnoresTheOpenCardAndStartsAnewWhenAllAreFound(){
+		Open("Memory");
+		var pairs = GameObject.FindGameObjectsWithTag("Picture").GroupBy(c => c.transform.Find("Front").GetComponent<SpriteRenderer>().sprite.name).Select(g => g.ToArray()).ToArray();
+		Assert.Equal(6, pairs.Length);
+		Assert.All(pairs, p => Assert.Equal(2, p.Length));
+		Run("tap " + pairs[0][0].name, "wait 1", "tap " + pairs[0][1].name, "wait 1");
+		Assert.True(pairs[0][0] == null && pairs[0][1] == null);
+		Assert.Equal(1, Today("-game3-benar"));
+		Run("tap " + pairs[1][0].name, "wait 1", "tap " + pairs[1][0].name, "wait 1", "tap " + pairs[2][0].name, "wait 1");
+		Assert.Equal("FlipBack", pairs[1][0].GetComponent<Animator>().state);
+		Assert.Equal("FlipBack", pairs[2][0].GetComponent<Animator>().state);
+		Assert.Equal(2, Today("-game3-all"));
+		Assert.Equal(1, Today("-game3-benar"));
+		foreach(var p in pairs.Skip(1)){
+			Run("tap " + p[0].name, "wait 1", "tap " + p[1].name, "wait 1");
+		}
+		Run("wait 1");
+		Assert.Contains("sound tepuk", log.ToString());
+		Assert.Contains("particles Partikel", log.ToString());
+		Assert.Equal(2, log.ToString().Split("scene Memory").Length - 1);
+	}
+
+	[Fact]
+	public void GalleryStepsWithArrowsAndSwipesAndStopsAtTheTenthPictureUnpaid(){
+		Open("Galeri");
+		Assert.Equal("gambar01", Sprite("Slot1"));
+		Assert.DoesNotContain(Engine.drawn, d => d.texture.name == "prev");
+		Run("tap next", "wait 1");
+		Assert.Equal("gambar02", Sprite("Slot1"));
+		Run("swipe left", "wait 1");
+		Assert.Equal("gambar03", Sprite("Slot1"));
+		Run("swipe right", "wait 1", "tap prev", "wait 1");
+		Assert.Equal("gambar01", Sprite("Slot1"));
+		Run("tap Slot1", "wait 1");
+		Assert.Equal("gambar01", Sprite("Slot1"));
+		for(int i = 0; i < 9; i++) Run("tap next", "wait 1");
+		Assert.Equal("gambar10", Sprite("Slot1"));
+		Assert.DoesNotContain(Engine.drawn, d => d.texture.name == "next");
+		Run("swipe left", "wait 1");
+		Assert.Equal("gambar10", Sprite("Slot1"));
+	}
+
 	/// <summary>The option that shows, or doesn't, the picture whose name was spoken.</summary>
 	static string Option(bool right){
 		string spoken = Find("Soal").GetComponent<AudioSource>().clip.name;
