@@ -14,6 +14,7 @@ public static class Scenes {
 		Engine.scenes["Galeri"] = Galeri;
 		Engine.scenes["Soal"] = Soal;
 		Engine.scenes["Memory"] = Memory;
+		Engine.scenes["Laporan"] = Laporan;
 	}
 
 	static void Home(){
@@ -71,6 +72,37 @@ public static class Scenes {
 			card.AddComponent<Animator>();
 			card.AddComponent<PictureAction>();
 			Obj("Front", 0, 0, 1, card).AddComponent<SpriteRenderer>();
+		}
+	}
+
+	/// <summary>
+	/// Two pages a screen apart, the quiz's and the memory game's, of seven rows each; the arrows
+	/// below them.
+	/// </summary>
+	static void Laporan(){
+		Game("Home");
+		var pages = new GameObject[2];
+		for(int p = 0; p < pages.Length; p++){
+			pages[p] = Obj(p == 0 ? "LaporanBermain" : "LaporanMemory", 17 * p, 0);
+			TextMesh[] tanggal = new TextMesh[7], persen = new TextMesh[7], jumMain = new TextMesh[7];
+			var bar = new GameObject[7];
+			for(int i = 0; i < bar.Length; i++){
+				float y = 3.6f - 1.1f * i;
+				tanggal[i] = Obj("Tanggal" + i, -7, y, 1, pages[p]).AddComponent<TextMesh>();
+				bar[i] = Obj("Bar" + i, 0, y, 0.8f, pages[p]);
+				Add<SpriteRenderer>(bar[i], "sprite", new Sprite { name = "bar" });
+				persen[i] = Obj("Persen" + i, 3.5f, y, 1, pages[p]).AddComponent<TextMesh>();
+				jumMain[i] = Obj("Main" + i, 6.5f, y, 1, pages[p]).AddComponent<TextMesh>();
+			}
+			var laporan = p == 0 ? pages[p].AddComponent<LaporanBermain>() : (Component)pages[p].AddComponent<LaporanMemory>();
+			Set(laporan, "tanggal", tanggal, "persen", persen, "jumMain", jumMain, "bar", bar);
+		}
+		var slide = Obj("Slide").AddComponent<SlideLaporan>();
+		var arrows = new[] { Button("Prev", 0, -4.2f), Button("Next", 0, -4.2f) };
+		Set(slide, "bagianLaporan", pages, "prev", arrows[0], "next", arrows[1]);
+		for(int i = 0; i < arrows.Length; i++){
+			Add<KlikNextPrevLaporan>(arrows[i], "tipe", i, "laporan", slide);
+			Add<PositioningPrevNext>(arrows[i], "tipe", i);
 		}
 	}
 

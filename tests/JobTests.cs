@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -86,6 +87,33 @@ public class JobTests : Play {
 		Run("swipe left", "wait 1");
 		Assert.Equal("gambar10", Sprite("Slot1"));
 	}
+
+	[Fact]
+	public void ReportShowsEachDaysPlaysPercentAndBarAndSlidesItsPagesWithArrowsAtTheEdges(){
+		var earlier = DateTime.Today.AddDays(-2);
+		PlayerPrefs.SetInt(DateTime.Today.ToString("d-M-yy") + "-game2-all", 5);
+		PlayerPrefs.SetInt(DateTime.Today.ToString("d-M-yy") + "-game2-benar", 2);
+		PlayerPrefs.SetInt(earlier.ToString("d-M-yy") + "-game3-all", 4);
+		PlayerPrefs.SetInt(earlier.ToString("d-M-yy") + "-game3-benar", 3);
+		Open("Laporan");
+		Transform bermain = Find("LaporanBermain").transform, memory = Find("LaporanMemory").transform;
+		Assert.Equal(new[] { "Hari ini", "5X bermain", "40% jawaban benar" }, Row(bermain, 0));
+		Assert.Equal(new[] { "Hari ini", "0X bermain", "0% jawaban benar" }, Row(memory, 0));
+		string[] bulan = { "Januari", "Februari", "Maret", "April", "Mei", "Juni", "Juli", "Agustus", "September", "Oktober", "November", "Desember" };
+		Assert.Equal(new[] { earlier.ToString("dd") + " " + bulan[earlier.Month - 1], "4X bermain", "75% jawaban benar" }, Row(memory, 2));
+		Assert.Equal(2, bermain.Find("Bar0").localScale.x, 3);
+		Assert.Equal(-1.5f, bermain.Find("Bar0").localPosition.x, 3);
+		Assert.Equal(3.75f, memory.Find("Bar2").localScale.x, 3);
+		Assert.Equal(0, memory.Find("Bar1").localScale.x, 3);
+		Assert.Equal(6.83f, Find("Next").transform.position.x, 2);
+		Assert.True(Find("Prev") == null);
+		Run("tap Next", "wait 3");
+		Assert.Equal(-17, bermain.position.x, 3);
+		Assert.Equal(-6.83f, Find("Prev").transform.position.x, 2);
+		Assert.True(Find("Next") == null);
+	}
+
+	static string[] Row(Transform page, int i) => new[] { "Tanggal", "Main", "Persen" }.Select(t => page.Find(t + i).GetComponent<TextMesh>().text).ToArray();
 
 	/// <summary>The option that shows, or doesn't, the picture whose name was spoken.</summary>
 	static string Option(bool right){
