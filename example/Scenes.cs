@@ -23,6 +23,16 @@ public static class Scenes {
 		for(int i = 0; i < menu.Length; i++){
 			Add<Navigation>(Button(menu[i], -6 + 4 * i, 2), "nextScene", menu[i]);
 		}
+		var upgraded = Obj("UpgradedText", -6, -2);
+		Add<TextMesh>(upgraded, "text", "Versi lengkap");
+		upgraded.SetActive(false);
+		Add<Upgrade>(Button("Upgrade", -6, -2), "UpgradedText", upgraded);
+		Add<OpenLinkApps>(Button("Link", -2, -2), "link", "https://example.com/apps");
+		Add<ShareVia>(Button("Share", 2, -2));
+		// The locked item is an extra link, so that every other part stays open in the free version.
+		var more = Button("MoreApps", 6, -2);
+		Add<OpenLinkApps>(more, "link", "https://example.com/more");
+		Add<LockUnfull>(more, "spLock", new Sprite { name = "lock" });
 	}
 
 	/// <summary>

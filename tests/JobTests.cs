@@ -113,6 +113,57 @@ public class JobTests : Play {
 		Assert.True(Find("Next") == null);
 	}
 
+	[Fact]
+	public void UpgradeUnpaidAsksForThePaymentAndKeepsTheFullVersionLocked(){
+		Open("Home");
+		Assert.Equal("lock", Sprite("MoreApps"));
+		Run("tap Upgrade", "tap MoreApps", "wait 0.1");
+		Assert.Contains("payment UpgradeAngka \"Unlock full version\": Failed", log.ToString());
+		Assert.DoesNotContain("url", log.ToString());
+		Assert.Equal(0, PlayerPrefs.GetInt("PP_KEY_FULL", 0));
+		Assert.True(Find("UpgradedText") == null && Find("Upgrade") != null);
+	}
+
+	[Fact]
+	public void UpgradePaidShowsUpgradedTextAndUnlocksTheItemAndAllTwentyPictures(){
+		mp.MpUtils.billed.Add(Upgrade.productName);
+		try{
+			Open("Home");
+			Run("tap Upgrade", "wait 0.1");
+			Assert.Equal(1, PlayerPrefs.GetInt("PP_KEY_FULL", 0));
+			Assert.True(Find("UpgradedText") != null && Find("Upgrade") == null);
+			Open("Home");
+			Run("tap MoreApps");
+			Assert.Contains("url https://example.com/more", log.ToString());
+			Open("Galeri");
+			Find("Slider").GetComponent<SliderManager>().currID = 19;
+			Run("wait 0.1");
+			Assert.Equal("gambar20", Sprite("Slot1"));
+		}finally{
+			mp.MpUtils.billed.Clear();
+		}
+	}
+
+	[Fact]
+	public void LinkOpensItsAddressAndShareCallsTheActivity(){
+		Open("Home");
+		Run("tap Link", "tap Share");
+		Assert.Contains("url https://example.com/apps", log.ToString());
+		Assert.Contains("android com.unity3d.player.UnityPlayer.currentActivity.shareApp(Rupi, Rupi opo wae, Share to)", log.ToString());
+	}
+
+	[Fact]
+	public void SettingsLoadHalfVolumesWhenNoneSavedAndLoadBackWhatWasSaved(){
+		GameSetting.LoadSetting();
+		Assert.Equal((0.5f, 0.5f), (GameSetting.MusicVolume, GameSetting.EffectVolume));
+		GameSetting.MusicVolume = 0.2f;
+		GameSetting.EffectVolume = 0.8f;
+		GameSetting.SaveSetting();
+		GameSetting.MusicVolume = GameSetting.EffectVolume = 0;
+		GameSetting.LoadSetting();
+		Assert.Equal((0.2f, 0.8f), (GameSetting.MusicVolume, GameSetting.EffectVolume));
+	}
+
 	static string[] Row(Transform page, int i) => new[] { "Tanggal", "Main", "Persen" }.Select(t => page.Find(t + i).GetComponent<TextMesh>().text).ToArray();
 
 	/// <summary>The option that shows, or doesn't, the picture whose name was spoken.</summary>
