@@ -36,7 +36,7 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// Three slots, a screen apart: the previous picture, the one shown and the next.
+	/// Three slots side by side: the previous picture, the one shown and the next.
 	/// </summary>
 	static void Galeri(){
 		Game("Home");
@@ -86,7 +86,7 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// Two pages a screen apart, the quiz's and the memory game's, of seven rows each; the arrows
+	/// Two pages side by side, the quiz's and the memory game's, of seven rows each; the arrows
 	/// below them.
 	/// </summary>
 	static void Laporan(){
