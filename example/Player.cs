@@ -16,15 +16,15 @@ public static class Player {
 		case "tap":
 			var at = w.Length == 3 ? new Vector2(Number(w[1]), Number(w[2])) : Where(w[1]);
 			if(at is Vector2 p){
-				Engine.Frame(new[] { new Touch { phase = TouchPhase.Began, position = p } });
-				Engine.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = p } }, click: p);
+				Finger(TouchPhase.Began, p);
+				Finger(TouchPhase.Ended, p, p);
 			}
 			break;
 		case "swipe":
 			float d = w[1] == "left" ? -150 : 150;
-			Engine.Frame(new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(400 - d, 240) } });
-			Engine.Frame(new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(400, 240) } });
-			Engine.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(400 + d, 240) } });
+			Finger(TouchPhase.Began, new Vector2(400 - d, 240));
+			Finger(TouchPhase.Moved, new Vector2(400, 240));
+			Finger(TouchPhase.Ended, new Vector2(400 + d, 240));
 			break;
 		case "back":
 			Engine.Frame(back: true);
@@ -39,6 +39,9 @@ public static class Player {
 			break;
 		}
 	}
+
+	/// <summary>One frame with one finger; click is set where a tap is lifted.</summary>
+	static void Finger(TouchPhase phase, Vector2 at, Vector2? click = null) => Engine.Frame(new[] { new Touch { phase = phase, position = at } }, click: click);
 
 	static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
