@@ -38,14 +38,14 @@ public class Level : MonoBehaviour
 		// Assumes at least twelve objects tagged Picture; their order in the scene decides which
 		// grid cell each one gets.
 		pictures = GameObject.FindGameObjectsWithTag("Picture");
-		int counterS = 0;
+		int counter = 0;
 		for(int i=0;i<level.Length;i++){
 			for(int j=0;j<level[i].Length;j++){
-				var pic = pictures [counterS].transform.Find ("Front").GetComponent<SpriteRenderer> ();
-				var enumPic = pictures[counterS].GetComponent<PictureAction>();
-				enumPic.number = level[i][j];
+				var pic = pictures [counter].transform.Find ("Front").GetComponent<SpriteRenderer> ();
+				var pictureAction = pictures[counter].GetComponent<PictureAction>();
+				pictureAction.number = level[i][j];
 				pic.sprite = getSprite (level[i][j]);
-				counterS++;
+				counter++;
 			}
 		}
 	}
@@ -84,9 +84,9 @@ public class Level : MonoBehaviour
 			return;
 		}
 		if(Input.touchCount>0){
-			var Touch = Input.GetTouch(0);
-			if(Touch.phase == TouchPhase.Began){
-				var ray = Camera.main.ScreenPointToRay(Touch.position);
+			var touch = Input.GetTouch(0);
+			if(touch.phase == TouchPhase.Began){
+				var ray = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit hit;
 				if(Physics.Raycast(ray,out hit)){
 					if(hit.transform.CompareTag("Picture")){

@@ -16,13 +16,13 @@ public class LoadingScene : MonoBehaviour {
 	void Awake(){
 		sceneManager = GetComponent<SceneManager>();
 		// The logo is fitted to 3/4 of the screen, using the smaller scale so it fits both ways.
-		float scagajoLogo1 = (float)Screen.width/(float)garrotecLogo.width*3.0f/4.0f;
-		float scagajoLogo2 = (float)Screen.height/(float)garrotecLogo.height*3.0f/4.0f;
+		float scaleWidth = (float)Screen.width/(float)garrotecLogo.width*3.0f/4.0f;
+		float scaleHeight = (float)Screen.height/(float)garrotecLogo.height*3.0f/4.0f;
 
-		if(scagajoLogo1 > scagajoLogo2){
-			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scagajoLogo2/2f),Screen.height/2-(garrotecLogo.height*scagajoLogo2/2f),garrotecLogo.width*scagajoLogo2,garrotecLogo.height*scagajoLogo2);
+		if(scaleWidth > scaleHeight){
+			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scaleHeight/2f),Screen.height/2-(garrotecLogo.height*scaleHeight/2f),garrotecLogo.width*scaleHeight,garrotecLogo.height*scaleHeight);
 		}else{
-			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scagajoLogo1/2f),Screen.height/2-(garrotecLogo.height*scagajoLogo1/2f),garrotecLogo.width*scagajoLogo1,garrotecLogo.height*scagajoLogo1);
+			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scaleWidth/2f),Screen.height/2-(garrotecLogo.height*scaleWidth/2f),garrotecLogo.width*scaleWidth,garrotecLogo.height*scaleWidth);
 		}
 
 		mp.MpUtils.EnablePaymentBroadcast(

@@ -11,15 +11,15 @@ public class PositioningPrevNext : MonoBehaviour {
 
 	void Start () {
 		if(tipe == Jenis.next){
-			Vector2 scale = GetComponent<BoxCollider2D>().size;
+			Vector2 size = GetComponent<BoxCollider2D>().size;
 			// Moving in half the collider width keeps the whole button on screen.
-			float posX = Camera.main.ViewportToWorldPoint(new Vector3(1f,0f,0f)).x - scale.x/2.0f;
+			float posX = Camera.main.ViewportToWorldPoint(new Vector3(1f,0f,0f)).x - size.x/2.0f;
 			Vector3 pos = transform.position;
 			pos.x = posX;
 			transform.position = pos;
 		}else{
-			Vector2 scale = GetComponent<BoxCollider2D>().size;
-			float posX = Camera.main.ViewportToWorldPoint(new Vector3(0f,0f,0f)).x + scale.x/2.0f;
+			Vector2 size = GetComponent<BoxCollider2D>().size;
+			float posX = Camera.main.ViewportToWorldPoint(new Vector3(0f,0f,0f)).x + size.x/2.0f;
 			Vector3 pos = transform.position;
 			pos.x = posX;
 			transform.position = pos;

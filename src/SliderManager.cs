@@ -44,10 +44,10 @@ public class SliderManager : MonoBehaviour {
 		
 		// Arrow sizes are scaled from a 480-pixel reference width; e.g. a 64-pixel arrow on a
 		// 960-wide screen is drawn at 128.
-		float texturePosX = (prevTexture.width * Screen.width/480.0f);
-		float texturePosY = (prevTexture.height * Screen.width/480.0f);
-		prevRect=new Rect(0,(Screen.height-texturePosY)*0.5f,texturePosX,texturePosY);
-		nextRect=new Rect(Screen.width-texturePosX,(Screen.height-texturePosY)*0.5f,texturePosX,texturePosY);
+		float textureWidth = (prevTexture.width * Screen.width/480.0f);
+		float textureHeight = (prevTexture.height * Screen.width/480.0f);
+		prevRect=new Rect(0,(Screen.height-textureHeight)*0.5f,textureWidth,textureHeight);
+		nextRect=new Rect(Screen.width-textureWidth,(Screen.height-textureHeight)*0.5f,textureWidth,textureHeight);
 
 		// Without the full purchase only the first ten pictures can be shown; assumes gambar holds
 		// at least ten.
