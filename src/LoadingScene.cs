@@ -16,8 +16,8 @@ public class LoadingScene : MonoBehaviour {
 	void Awake(){
 		sceneManager = GetComponent<SceneManager>();
 		// The logo is fitted to 3/4 of the screen, using the smaller scale so it fits both ways.
-		float scaleWidth = (float)Screen.width/(float)garrotecLogo.width*3.0f/4.0f;
-		float scaleHeight = (float)Screen.height/(float)garrotecLogo.height*3.0f/4.0f;
+		float scaleWidth = (float)Screen.width/garrotecLogo.width*3.0f/4.0f;
+		float scaleHeight = (float)Screen.height/garrotecLogo.height*3.0f/4.0f;
 
 		if(scaleWidth > scaleHeight){
 			garrotecLogoRect = new Rect(Screen.width/2-(garrotecLogo.width*scaleHeight/2f),Screen.height/2-(garrotecLogo.height*scaleHeight/2f),garrotecLogo.width*scaleHeight,garrotecLogo.height*scaleHeight);
