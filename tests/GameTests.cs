@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Play {
+public class GameTests : Play {
 	[Fact]
 	public void SplashShowsLogoRestoresUnpaidFlagAndOpensHomeAfterFiveSecondsAndFade(){
 		PlayerPrefs.SetInt("PP_KEY_FULL", 1);
